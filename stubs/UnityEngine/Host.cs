@@ -7,21 +7,9 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine {
 	public static class Host {
-		internal struct Invoke {
-			public MonoBehaviour target;
-			public string method;
-			public double time;
-
-			public Invoke (MonoBehaviour target, string method, double time) {
-				this.target = target;
-				this.method = method;
-				this.time = time;
-			}
-		}
-
 		/// <summary>The game time in seconds.</summary>
 		internal static double now;
-		internal static readonly List<Invoke> invokes = new List<Invoke>();
+		internal static readonly List<(MonoBehaviour target, string method, double time)> invokes = new List<(MonoBehaviour, string, double)>();
 		internal static Action[] scenes;
 		internal static int levelToLoad = -1;
 
@@ -56,7 +44,7 @@ namespace UnityEngine {
 					behaviour.Call("Start");
 				}
 			}
-			foreach (Invoke due in invokes.FindAll(invoke => invoke.time <= now)) {
+			foreach (var due in invokes.FindAll(invoke => invoke.time <= now)) {
 				invokes.Remove(due);
 				due.target.Call(due.method);
 			}

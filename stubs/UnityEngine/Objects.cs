@@ -71,7 +71,7 @@ namespace UnityEngine {
 
 		/// <summary>Calls the named method, private ones included, once the game time has gone on by that many seconds.</summary>
 		public void Invoke (string methodName, float time) {
-			Host.invokes.Add(new Host.Invoke(this, methodName, Host.now + time));
+			Host.invokes.Add((this, methodName, Host.now + time));
 		}
 
 		/// <summary>Calls one of the script's own messages (Awake, Start, Update, OnGUI), if it has it.</summary>
