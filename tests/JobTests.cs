@@ -92,10 +92,7 @@ public class JobTests {
 	[Fact]
 	public void AfterTenAnswersTheGameEndsAndCanBePlayedAgain () {
 		Play.NewGame();
-		for (int answer = 0; answer < 10; answer++) {
-			Play.Answer(true);
-			Host.Wait(5);
-		}
+		Play.ToTheEnd();
 		Assert.Empty(Play.All("Button Up"));
 		Assert.Empty(Play.All("Submit Button"));
 		Assert.Empty(Play.All("buttons"));

@@ -70,6 +70,14 @@ static class Play {
 		Click(All("Submit Button")[0]);
 	}
 
+	/// <summary>Answers the ten questions of the game rightly, each followed by its five seconds of feedback.</summary>
+	public static void ToTheEnd () {
+		for (int answer = 0; answer < 10; answer++) {
+			Answer(true);
+			Host.Wait(5);
+		}
+	}
+
 	/// <summary>Answers rightly and moves on, a new game after the last question, until a question of that type is up.</summary>
 	public static void Until (Func<string, bool> type) {
 		for (int answers = 0; !type(Current.m_Type); answers++) {

@@ -92,10 +92,7 @@ public class RuleTests {
 		Play.Click(Play.Showing("Extras"));
 		Assert.False(Blocked());
 
-		for (int answer = 0; answer < 10; answer++) {
-			Play.Answer(true);
-			Host.Wait(5);
-		}
+		Play.ToTheEnd();
 		Play.Click(Play.Showing("Credits"));
 		Assert.False(Play.All("completed menu")[0].enabled);
 		Play.Click(Play.Showing("Credits"));

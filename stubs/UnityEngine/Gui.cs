@@ -261,10 +261,15 @@ namespace UnityEngine {
 			parent.across = Math.Max(parent.across, parent.horizontal ? height : width);
 		}
 
-		private static bool Control (string kind, string text, GUIStyle style, GUILayoutOption[] options, bool clickable) {
+		/// <summary>The rect of the next control, taken from the open group.</summary>
+		private static Rect Place (GUILayoutOption[] options) {
 			Rect rect = Next(options, false);
 			Take(rect.width, rect.height);
-			return GUI.Control(kind, rect, new GUIContent(text), style, clickable);
+			return rect;
+		}
+
+		private static bool Control (string kind, string text, GUIStyle style, GUILayoutOption[] options, bool clickable) {
+			return GUI.Control(kind, Place(options), new GUIContent(text), style, clickable);
 		}
 
 		private static void Begin (bool horizontal, GUILayoutOption[] options, Vector2 scroll = new Vector2(), bool clips = false) {
@@ -362,8 +367,7 @@ namespace UnityEngine {
 
 		/// <summary>A row of buttons sharing one rect; the one clicked becomes the selected one.</summary>
 		public static int Toolbar (int selected, string[] texts, GUIStyle style, params GUILayoutOption[] options) {
-			Rect rect = Next(options, false);
-			Take(rect.width, rect.height);
+			Rect rect = Place(options);
 			float width = rect.width / texts.Length;
 			int chosen = selected;
 			for (int i = 0; i < texts.Length; i++) {
