@@ -332,8 +332,8 @@ public class Menu_rweD : MonoBehaviour
 
 			// The end calls must mirror the begin calls in reverse order, or IMGUI reports
 			// mismatched layout groups.
-			GUILayout.EndVertical();
 			GUILayout.EndScrollView();
+			GUILayout.EndVertical();
 			GUILayout.EndArea();
 		}
 		else

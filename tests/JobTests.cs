@@ -130,6 +130,7 @@ public class JobTests {
 		Play.Click(Play.Showing("Credits"));
 		Host.Frame();
 		Assert.Empty(Play.All("extras blog"));
+		Assert.DoesNotContain(Host.record, line => line.StartsWith("error"));
 		string[] credits = Play.Private<string[]>(menu, "creditLink"), licences = Play.Private<string[]>(menu, "lisenceLink");
 		foreach (int row in new[] { 0, Play.Private<int>(menu, "numOfSound") }) {
 			Host.record.Clear();

@@ -212,6 +212,8 @@ namespace UnityEngine {
 			public Vector2 start;
 			public bool horizontal;
 			public bool area;
+			/// <summary>"Area", "Horizontal", "Vertical" or "ScrollView": the End call that ends it.</summary>
+			public string kind;
 			/// <summary>How far the children reach along the group, and across it.</summary>
 			public float along;
 			public float across;
@@ -272,18 +274,21 @@ namespace UnityEngine {
 			return GUI.Control(kind, Place(options), new GUIContent(text), style, clickable);
 		}
 
-		private static void Begin (bool horizontal, GUILayoutOption[] options, Vector2 scroll = new Vector2(), bool clips = false) {
+		private static void Begin (string kind, bool horizontal, GUILayoutOption[] options, Vector2 scroll = new Vector2(), bool clips = false) {
 			Rect rect = Next(options, true);
 			Rect? clip = GUILayout.clip;
 			if (clips) {
 				clip = clip is Rect outer ? Intersect(outer, rect) : rect;
 			}
-			groups.Push(new Group { rect = rect, start = new Vector2(rect.x - scroll.x, rect.y - scroll.y), horizontal = horizontal, clip = clip });
+			groups.Push(new Group { rect = rect, start = new Vector2(rect.x - scroll.x, rect.y - scroll.y), horizontal = horizontal, kind = kind, clip = clip });
 		}
 
-		/// <summary>Ends the innermost group whatever its kind, as Unity's End calls do.</summary>
-		private static void End () {
+		/// <summary>Ends the innermost group whatever its kind, logging an error if it is not of that kind.</summary>
+		private static void End (string kind) {
 			Group group = groups.Pop();
+			if (group.kind != kind) {
+				Host.record.Add("error GUILayout: mismatched layout group, End" + kind + " ends a " + group.kind);
+			}
 			if (group.area) {
 				GUI.EndGroup();
 				return;
@@ -313,36 +318,36 @@ namespace UnityEngine {
 				GUI.Control("Area", rect, new GUIContent(text), style, false);
 			}
 			GUI.BeginGroup(screenRect);
-			groups.Push(new Group { rect = rect, start = new Vector2(rect.x, rect.y), area = true, clip = clip });
+			groups.Push(new Group { rect = rect, start = new Vector2(rect.x, rect.y), area = true, kind = "Area", clip = clip });
 		}
 
 		public static void EndArea () {
-			End();
+			End("Area");
 		}
 
 		public static void BeginHorizontal (params GUILayoutOption[] options) {
-			Begin(true, options);
+			Begin("Horizontal", true, options);
 		}
 
 		public static void EndHorizontal () {
-			End();
+			End("Horizontal");
 		}
 
 		public static void BeginVertical (params GUILayoutOption[] options) {
-			Begin(false, options);
+			Begin("Vertical", false, options);
 		}
 
 		public static void EndVertical () {
-			End();
+			End("Vertical");
 		}
 
 		public static Vector2 BeginScrollView (Vector2 scrollPosition, params GUILayoutOption[] options) {
-			Begin(false, options, scrollPosition, true);
+			Begin("ScrollView", false, options, scrollPosition, true);
 			return scrollPosition;
 		}
 
 		public static void EndScrollView () {
-			End();
+			End("ScrollView");
 		}
 
 		public static void Space (float pixels) {

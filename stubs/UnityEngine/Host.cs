@@ -15,7 +15,7 @@ namespace UnityEngine {
 
 		/// <summary>The controls drawn by the last frame, in the order they were drawn.</summary>
 		public static readonly List<Control> screen = new List<Control>();
-		/// <summary>What happened since the host last cleared it: "sound NAME", "url URL" and "quit".</summary>
+		/// <summary>What happened since the host last cleared it: "sound NAME", "url URL", "quit" and "error TEXT".</summary>
 		public static readonly List<string> record = new List<string>();
 
 		/// <summary>Starts the player afresh with the scenes of the build and loads scene 0.</summary>
