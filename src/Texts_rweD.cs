@@ -96,7 +96,7 @@ public class Texts_rweD : MonoBehaviour {
 							 "-Walking time to the work meeting = 20min\n-Arrival time = work meeting(3pm) - 5min\n-Departing time = _____?",
 							 "-Which two colours mix well to make Orange?",
 							 "-3 books borrowed\n-Returned 3 days late\n-Fee = $1 per book per day",
-							 "-Cost of Pizza = $35\n-Waiting time = 35 min\n-Discount = 50% off from the cost of Pizza\n",
+							 "-Cost of Pizza = $35\n-Waiting time = 30 min\n-Discount = 50% off from the cost of Pizza\n",
 							 "-His lap time = 55 seconds\n-Time he wants to cut = 6 seconds",
 							 "-Best time for 100m sprint = 9.78 seconds\n-Time if he runs 0.02 seconds faster = _______?",
 							 "-Video he rented:\n\t2 new movies\n\t3 older movies\n-Charge for each new movie = $6\n-Charge for each older movie = $3",
