@@ -56,6 +56,7 @@ public class Label_rweD : MonoBehaviour {
 
 	private void ShowNextLabel() {
 		_questionNum = true;
+		CancelInvoke("DisableNumLabel");
 		Invoke("DisableNumLabel", 4.5f);
 	}
 	
@@ -66,11 +67,13 @@ public class Label_rweD : MonoBehaviour {
 
 	public void ShowCorrectLabel() {
 		_correctLabel = true;
+		CancelInvoke("DisableCorrectLabel");
 		Invoke("DisableCorrectLabel", 4.5f);
 	}
 
 	public void ShowIncorrectLabel() {
 		_incorrectLabel = true;
+		CancelInvoke("DisableIncorrectLabel");
 		Invoke("DisableIncorrectLabel", 4.5f);
 	}
 

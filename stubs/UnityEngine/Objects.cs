@@ -74,6 +74,11 @@ namespace UnityEngine {
 			Host.invokes.Add((this, methodName, Host.now + time));
 		}
 
+		/// <summary>Drops the pending Invokes of the named method on this script.</summary>
+		public void CancelInvoke (string methodName) {
+			Host.invokes.RemoveAll(invoke => invoke.target == this && invoke.method == methodName);
+		}
+
 		/// <summary>Calls one of the script's own messages (Awake, Start, Update, OnGUI), if it has it.</summary>
 		internal void Call (string method) {
 			GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
