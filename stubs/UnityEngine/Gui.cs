@@ -210,10 +210,10 @@ namespace UnityEngine {
 			public Rect rect;
 			/// <summary>Where the children start on the screen.</summary>
 			public Vector2 start;
-			public bool horizontal;
-			public bool area;
 			/// <summary>"Area", "Horizontal", "Vertical" or "ScrollView": the End call that ends it.</summary>
 			public string kind;
+			public bool horizontal { get { return kind == "Horizontal"; } }
+			public bool area { get { return kind == "Area"; } }
 			/// <summary>How far the children reach along the group, and across it.</summary>
 			public float along;
 			public float across;
@@ -274,13 +274,13 @@ namespace UnityEngine {
 			return GUI.Control(kind, Place(options), new GUIContent(text), style, clickable);
 		}
 
-		private static void Begin (string kind, bool horizontal, GUILayoutOption[] options, Vector2 scroll = new Vector2(), bool clips = false) {
+		private static void Begin (string kind, GUILayoutOption[] options, Vector2 scroll = new Vector2(), bool clips = false) {
 			Rect rect = Next(options, true);
 			Rect? clip = GUILayout.clip;
 			if (clips) {
 				clip = clip is Rect outer ? Intersect(outer, rect) : rect;
 			}
-			groups.Push(new Group { rect = rect, start = new Vector2(rect.x - scroll.x, rect.y - scroll.y), horizontal = horizontal, kind = kind, clip = clip });
+			groups.Push(new Group { rect = rect, start = new Vector2(rect.x - scroll.x, rect.y - scroll.y), kind = kind, clip = clip });
 		}
 
 		/// <summary>Ends the innermost group whatever its kind, logging an error if it is not of that kind.</summary>
@@ -318,7 +318,7 @@ namespace UnityEngine {
 				GUI.Control("Area", rect, new GUIContent(text), style, false);
 			}
 			GUI.BeginGroup(screenRect);
-			groups.Push(new Group { rect = rect, start = new Vector2(rect.x, rect.y), area = true, kind = "Area", clip = clip });
+			groups.Push(new Group { rect = rect, start = new Vector2(rect.x, rect.y), kind = "Area", clip = clip });
 		}
 
 		public static void EndArea () {
@@ -326,7 +326,7 @@ namespace UnityEngine {
 		}
 
 		public static void BeginHorizontal (params GUILayoutOption[] options) {
-			Begin("Horizontal", true, options);
+			Begin("Horizontal", options);
 		}
 
 		public static void EndHorizontal () {
@@ -334,7 +334,7 @@ namespace UnityEngine {
 		}
 
 		public static void BeginVertical (params GUILayoutOption[] options) {
-			Begin("Vertical", false, options);
+			Begin("Vertical", options);
 		}
 
 		public static void EndVertical () {
@@ -342,7 +342,7 @@ namespace UnityEngine {
 		}
 
 		public static Vector2 BeginScrollView (Vector2 scrollPosition, params GUILayoutOption[] options) {
-			Begin("ScrollView", false, options, scrollPosition, true);
+			Begin("ScrollView", options, scrollPosition, true);
 			return scrollPosition;
 		}
 
