@@ -58,6 +58,7 @@ public class JobTests {
 	public void AnAnswerOnTheDialsIsSubmittedAndTheNextQuestionFollows () {
 		Play.NewGame();
 		Play.Until(type => type != "buttons");
+		int count = Play.Private<int>(Play.Game, "_count");
 		string answer = Play.Current.m_Answer;
 		Play.Dials(answer);
 		Assert.Equal(answer.Select(digit => digit.ToString()), Play.All("Num Window").Take(answer.Length).Select(box => box.text));
@@ -71,8 +72,8 @@ public class JobTests {
 		Assert.Empty(Play.All("Submit Button"));
 
 		Host.Wait(4.5f);
-		Assert.NotNull(Play.Showing("Question #2"));
-		Assert.Equal(1, Play.Private<int>(Play.Game, "_count"));
+		Assert.NotNull(Play.Showing("Question #" + (count + 2)));
+		Assert.Equal(count + 1, Play.Private<int>(Play.Game, "_count"));
 	}
 
 	[Fact]
