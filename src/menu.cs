@@ -46,8 +46,7 @@ public class Menu_rweD : MonoBehaviour
 
 	
 	/// <summary>
-	/// The first numOfSound entries of the credit arrays are sounds and the rest are images. The
-	/// image loop starts at a literal 5, so that literal must change along with this value.
+	/// The first numOfSound entries of the credit arrays are sounds and the rest are images.
 	/// </summary>
 	private int numOfSound = 5;
 	/// <summary>
@@ -172,8 +171,8 @@ public class Menu_rweD : MonoBehaviour
 			{
 				_toggle3 = false;
 			}
-			// Blocks the game controller's button while a panel covers a finished game. Line 338
-			// clears this once both panels are closed.
+			// Blocks the game controller's button while a panel covers a finished game. The check
+			// after the Credits panel clears this once both panels are closed.
 			if(_mainC.gameCompleted)
 			{
 				_mainC._disableButton = true;
@@ -247,10 +246,9 @@ public class Menu_rweD : MonoBehaviour
 
 		float _creditsHeight = Screen.height/10f;
 
-		// Rich-text size tags. The labels show them as sizes only if the style has rich text
+		// A rich-text size tag. The labels show it as a size only if the style has rich text
 		// turned on.
 		string header = "<size=20>";
-		string data = "<size=30>";
 		_toggle3 = GUI.Toggle(_credits, _toggle3,new GUIContent("Credits",_menuArrowC),"button");
 
 		if (_toggle3)
@@ -306,9 +304,9 @@ public class Menu_rweD : MonoBehaviour
 			GUILayout.Label("Images","simple label");
 			GUILayout.EndHorizontal();
 			GUILayout.Space(25);
-			// Image rows run from index 5 to the end of creditName. creditLink and lisenceLink
-			// must have at least as many entries as creditName.
-			for(int i = 5; i < creditName.Length; i++)
+			// Image rows run from index numOfSound to the end of creditName. creditLink and
+			// lisenceLink must have at least as many entries as creditName.
+			for(int i = numOfSound; i < creditName.Length; i++)
 			{
 				
 				GUILayout.BeginHorizontal();
