@@ -90,13 +90,13 @@ public class AnsweringTools : MonoBehaviour {
      
         #region number panel
         		
-		float x = Screen.height / 3.8f;
-		float y = Screen.height / 8f;
-		float z = Screen.height / 1.8f;
+		float columnWidth = Screen.height / 3.8f;
+		float arrowHeight = Screen.height / 8f;
+		float rowHeight = Screen.height / 1.8f;
 
 		#region time setting
 		if (pattern4) {
-			x = Screen.height / 4.6f;
+			columnWidth = Screen.height / 4.6f;
 			my_skin.GetStyle("other").fontSize = Screen.height / 7;
 			// In time mode the first and third dials show the hour and minute-tens counters, so
 			// they wrap at 1 and 5 instead of 9; the plain digit counters are overwritten every
@@ -112,7 +112,7 @@ public class AnsweringTools : MonoBehaviour {
 		}
 		else if (pattern1_sec) {
 			endString = "sec";
-			x = Screen.height / 4.6f;
+			columnWidth = Screen.height / 4.6f;
 			my_skin.GetStyle("other").fontSize = Screen.height / 7;
 		}
 		else if (pattern3_pcs) {
@@ -155,21 +155,21 @@ public class AnsweringTools : MonoBehaviour {
 
 		#region pattern1
 		if (numPanel) {
-			GUILayout.BeginHorizontal(GUILayout.Height(z));
+			GUILayout.BeginHorizontal(GUILayout.Height(rowHeight));
 			GUILayout.Label("", "empty label");
 
 			#region Doller Sign
 			if (pattern1_doller) {
-				GUILayout.Label("$", "Other", GUILayout.Width(x));
+				GUILayout.Label("$", "Other", GUILayout.Width(columnWidth));
 			}
 			else {
-				GUILayout.Space(x);
+				GUILayout.Space(columnWidth);
 			}
 			#endregion
 
 			#region First Column
-			GUILayout.BeginVertical(GUILayout.Width(x));      
-			if (GUILayout.Button("", "Button Up", GUILayout.Height(y))) {
+			GUILayout.BeginVertical(GUILayout.Width(columnWidth));      
+			if (GUILayout.Button("", "Button Up", GUILayout.Height(arrowHeight))) {
 				_numChange.Play();
                _currentInt1++;
                if (_currentInt1 > 9)
@@ -182,9 +182,9 @@ public class AnsweringTools : MonoBehaviour {
                 	_currentIntTime1 = 0;
             }
 
-			GUILayout.Box("" + _currentInt1, "Num Window", GUILayout.Width(x));
+			GUILayout.Box("" + _currentInt1, "Num Window", GUILayout.Width(columnWidth));
 
-			if (GUILayout.Button("", "Button Down", GUILayout.Height(y))) {
+			if (GUILayout.Button("", "Button Down", GUILayout.Height(arrowHeight))) {
 				_numChange.Play();
                _currentInt1--;
                if (_currentInt1 < 0)
@@ -198,8 +198,8 @@ public class AnsweringTools : MonoBehaviour {
 			#endregion
 
 			#region Second Column
-			GUILayout.BeginVertical(GUILayout.Width(x));      
-			if (GUILayout.Button("", "Button Up", GUILayout.Height(y))) {
+			GUILayout.BeginVertical(GUILayout.Width(columnWidth));      
+			if (GUILayout.Button("", "Button Up", GUILayout.Height(arrowHeight))) {
 				_numChange.Play();
                _currentInt2++;
                if (_currentInt2 > 9)
@@ -208,7 +208,7 @@ public class AnsweringTools : MonoBehaviour {
 
 			GUILayout.Box("" + _currentInt2, "Num Window");
 
-			if (GUILayout.Button("", "Button Down", GUILayout.Height(y))) {
+			if (GUILayout.Button("", "Button Down", GUILayout.Height(arrowHeight))) {
 				_numChange.Play();
                _currentInt2--;
                if (_currentInt2 < 0)
@@ -231,8 +231,8 @@ public class AnsweringTools : MonoBehaviour {
 			#endregion
 
 			#region Third Column
-			GUILayout.BeginVertical(GUILayout.Width(x));      
-			if (GUILayout.Button("", "Button Up", GUILayout.Height(y))) {
+			GUILayout.BeginVertical(GUILayout.Width(columnWidth));      
+			if (GUILayout.Button("", "Button Up", GUILayout.Height(arrowHeight))) {
 				_numChange.Play();
                _currentInt3++;
                if (_currentInt3 > 9)
@@ -247,7 +247,7 @@ public class AnsweringTools : MonoBehaviour {
 
 			GUILayout.Box("" + _currentInt3, "Num Window");
 
-			if (GUILayout.Button("", "Button Down", GUILayout.Height(y))) {
+			if (GUILayout.Button("", "Button Down", GUILayout.Height(arrowHeight))) {
 				_numChange.Play();
                 _currentInt3--;
                 if (_currentInt3 < 0)
@@ -262,8 +262,8 @@ public class AnsweringTools : MonoBehaviour {
 
 			#region Fourth Column
 			if (pattern5)	{
-				GUILayout.BeginVertical(GUILayout.Width(x));      
-				if (GUILayout.Button("", "Button Up", GUILayout.Height(y))) {
+				GUILayout.BeginVertical(GUILayout.Width(columnWidth));      
+				if (GUILayout.Button("", "Button Up", GUILayout.Height(arrowHeight))) {
 					_numChange.Play();
 	               _currentInt4++;
 	               if (_currentInt4 > 9)
@@ -272,7 +272,7 @@ public class AnsweringTools : MonoBehaviour {
 
 				GUILayout.Box("" + _currentInt4, "Num Window");
 
-				if (GUILayout.Button("", "Button Down", GUILayout.Height(y))) {
+				if (GUILayout.Button("", "Button Down", GUILayout.Height(arrowHeight))) {
 					_numChange.Play();
 					_currentInt4--;
 					if (_currentInt4 < 0)
@@ -285,7 +285,7 @@ public class AnsweringTools : MonoBehaviour {
 			GUILayout.Space(5);
 			
 			#region text
-			GUILayout.Label(endString, "Other", GUILayout.Width(x));
+			GUILayout.Label(endString, "Other", GUILayout.Width(columnWidth));
 			if (pattern5){GUILayout.Label("", "empty label");}
 			#endregion
 
@@ -328,12 +328,12 @@ public class AnsweringTools : MonoBehaviour {
 
 		#region pattern3
 		if (pattern3) {
-			GUILayout.BeginHorizontal(GUILayout.Height(z));
-			GUILayout.Space(x * 1.5f);
+			GUILayout.BeginHorizontal(GUILayout.Height(rowHeight));
+			GUILayout.Space(columnWidth * 1.5f);
 
 			#region First Column
-			GUILayout.BeginVertical(GUILayout.Width(x));      
-			if (GUILayout.Button("", "Button Up", GUILayout.Height(y))) {
+			GUILayout.BeginVertical(GUILayout.Width(columnWidth));      
+			if (GUILayout.Button("", "Button Up", GUILayout.Height(arrowHeight))) {
 				_numChange.Play();
                 _currentInt1++;
                 if (_currentInt1 > 9)
@@ -342,7 +342,7 @@ public class AnsweringTools : MonoBehaviour {
 
 			GUILayout.Box("" + _currentInt1, "Num Window");
 
-			if (GUILayout.Button("", "Button Down", GUILayout.Height(y))) {
+			if (GUILayout.Button("", "Button Down", GUILayout.Height(arrowHeight))) {
 				_numChange.Play();
                 _currentInt1--;
                 if (_currentInt1 < 0)
@@ -352,8 +352,8 @@ public class AnsweringTools : MonoBehaviour {
 			#endregion
 
 			#region Second Column
-			GUILayout.BeginVertical(GUILayout.Width(x));      
-			if (GUILayout.Button("", "Button Up", GUILayout.Height(y))) {
+			GUILayout.BeginVertical(GUILayout.Width(columnWidth));      
+			if (GUILayout.Button("", "Button Up", GUILayout.Height(arrowHeight))) {
 				_numChange.Play();
                 _currentInt2++;
                 if (_currentInt2 > 9)
@@ -362,7 +362,7 @@ public class AnsweringTools : MonoBehaviour {
 
 			GUILayout.Box("" + _currentInt2, "Num Window");
 
-			if (GUILayout.Button("", "Button Down", GUILayout.Height(y))) {
+			if (GUILayout.Button("", "Button Down", GUILayout.Height(arrowHeight))) {
 				_numChange.Play();
                 _currentInt2--;
                 if (_currentInt2 < 0)

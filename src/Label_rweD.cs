@@ -12,7 +12,7 @@ public class Label_rweD : MonoBehaviour {
 	private bool _questionNum;
 	private bool _correctLabel;
 	private bool _incorrectLabel;
-	private int _label = 1;
+	private int _questionNumber = 1;
 	private int _guiDepth;
 	private int _answerId;
 
@@ -26,7 +26,7 @@ public class Label_rweD : MonoBehaviour {
 		GUI.skin = m_skin;
 
 		if (_questionNum) {
-			GUI.Label(new Rect(Screen.width / 4, Screen.height / 3, Screen.width / 2, Screen.height / 3), "Question #" + _label, "questionId");
+			GUI.Label(new Rect(Screen.width / 4, Screen.height / 3, Screen.width / 2, Screen.height / 3), "Question #" + _questionNumber, "questionId");
 		}
 
         if (_correctLabel) {
@@ -38,9 +38,9 @@ public class Label_rweD : MonoBehaviour {
         }
 
         if (_incorrectLabel) {
-       		// _label counts from 1 and is only raised on the next question, so _label - 1 is the
-       		// current text index.
-       		_answerId = _label - 1;
+       		// _questionNumber counts from 1 and is only raised on the next question, so
+       		// _questionNumber - 1 is the current text index.
+       		_answerId = _questionNumber - 1;
         	_questionNum = false;
             GUI.Label(new Rect(Screen.width / 2 - Screen.height / 2, Screen.height / 3, 
             	Screen.height, Screen.height / 3), "Incorrect" + "\n" + "<size=40>" + "Answer : <color=red>" 
@@ -50,7 +50,7 @@ public class Label_rweD : MonoBehaviour {
 	}
 
 	public void NextLabel() {      
-		_label ++;
+		_questionNumber ++;
 		ShowNextLabel();
 	}
 
@@ -61,7 +61,7 @@ public class Label_rweD : MonoBehaviour {
 	}
 	
 	public void ResetId() {      
-		_label = 1;
+		_questionNumber = 1;
 		ShowNextLabel();
 	}
 

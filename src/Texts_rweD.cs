@@ -244,30 +244,30 @@ public class Texts_rweD : MonoBehaviour {
 		// GetStyle returns the style stored in the skin, so the font changes below alter the skin
 		// asset itself, and they are recomputed every OnGUI call so they follow the current screen
 		// height.
-		GUIStyle myStyle  = _mySkin.GetStyle("Question Text");
-		GUIStyle myStyle2 = _mySkin.GetStyle("EngJapText");
+		GUIStyle questionStyle = _mySkin.GetStyle("Question Text");
+		GUIStyle panelStyle = _mySkin.GetStyle("EngJapText");
 	
-		myStyle.fontSize = Screen.height/17;
-		myStyle2.fontSize = Screen.height/25;
+		questionStyle.fontSize = Screen.height/17;
+		panelStyle.fontSize = Screen.height/25;
 		// The top padding pushes the story text below the " Text" or " Hint" header that
 		// BeginGroup draws in the same area.
-		myStyle2.padding.top = Screen.height/12;
+		panelStyle.padding.top = Screen.height/12;
 		
 		_mySkin.GetStyle("_label1").fontSize = Screen.height/22;
 		
 		// _textId must be in the range 0 to 22; any other value throws an index exception here on
 		// every GUI pass.
-		GUI.Label(new Rect(Screen.width/4.5f,Screen.height/10,Screen.width/1.3f,Screen.height/25), questionSentence[_textId], myStyle);
+		GUI.Label(new Rect(Screen.width/4.5f,Screen.height/10,Screen.width/1.3f,Screen.height/25), questionSentence[_textId], questionStyle);
 		
 		// Group coordinates are local, so the toggle at (0,0) moves together with buttonRect as
 		// Update slides it.
 		GUI.BeginGroup(buttonRect, new GUIContent(" Text" , _menuArrow1), "_label1");
 		// The whole panel is a toggle, so tapping anywhere on the story text opens or closes it.
-		_toggleTxt = GUI.Toggle (new Rect (0, 0, buttonWidth, buttonHeight), _toggleTxt, engTxt[_textId], myStyle2);
+		_toggleTxt = GUI.Toggle (new Rect (0, 0, buttonWidth, buttonHeight), _toggleTxt, engTxt[_textId], panelStyle);
 		GUI.EndGroup(); 
 		
 		GUI.BeginGroup(buttonRectHint, new GUIContent(" Hint", _menuArrow2), "_label1");
-		_toggleHint = GUI.Toggle (new Rect (0, 0, buttonWidthR, buttonHeight), _toggleHint, hint[_textId], myStyle2);
+		_toggleHint = GUI.Toggle (new Rect (0, 0, buttonWidthR, buttonHeight), _toggleHint, hint[_textId], panelStyle);
 		GUI.EndGroup();
 	}
 }
