@@ -3,7 +3,7 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// The start: builds the scene, then runs frames of the engine on typed commands, one a line, and
+/// Runs the game: builds the scene, then runs frames of the engine on typed commands, one a line, and
 /// prints the screen and what happened after each one.
 /// </summary>
 public static class Program {

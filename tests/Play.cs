@@ -8,7 +8,7 @@ using Xunit;
 // The engine stand-in is one world of statics, so tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Plays the start's scene as a player would: clicks at the controls on the screen that the stand-in keeps.</summary>
+/// <summary>Plays the example's scene as a player would: clicks at the controls on the screen that the stand-in keeps.</summary>
 static class Play {
 	public static GameController_rweD Game {
 		get { return GameObject.Find("Game").GetComponent<GameController_rweD>(); }

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on.</summary>
+/// <summary>The rules that the answer panels, the dials, the shuffle and the menu panels follow.</summary>
 public class RuleTests {
 	/// <summary>What each answer panel shows: its dials, then the marks beside them.</summary>
 	private static readonly Dictionary<string, string> panels = new Dictionary<string, string> {

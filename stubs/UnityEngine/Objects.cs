@@ -1,5 +1,5 @@
 // A plain stand-in for the Unity engine, not the engine: the objects, components and sounds that the
-// game's scripts and the start call, and no more.
+// game's scripts and the example call, and no more.
 using System.Collections.Generic;
 using System.Reflection;
 

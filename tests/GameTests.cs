@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One short test a job of the game, through the start's own scene.</summary>
-public class JobTests {
+/// <summary>Each test plays one thing the game does, through the example's scene.</summary>
+public class GameTests {
 	[Fact]
 	public void AGameStartsOnItsFirstQuestion () {
 		Play.NewGame();
